@@ -257,6 +257,25 @@ public class CrazyData
 	}
 	
 	public static void SaveData(){
+		PlayerPrefs.SetString("userID",USERID);
+		PlayerPrefs.SetFloat("HighScore",HIGHSCORE);
+		PlayerPrefs.SetInt("TotalAttempts",ATTEMPTS);
+		PlayerPrefs.SetFloat("AverageScore",AVERAGE);
+		
+		PlayerPrefs.SetFloat("HighScoreNutts",HSNUTTS);
+		PlayerPrefs.SetInt("TotalAttemptsNutts",ANUTTS);
+		PlayerPrefs.SetFloat("AverageScoreNutts",AVGNUTTS);
+		
+		PlayerPrefs.SetFloat("HighScorePsycho",HSPSYCHO);
+		PlayerPrefs.SetInt("TotalAttemptsPsycho",APSYCHO);
+		PlayerPrefs.SetFloat("AverageScorePsycho",AVGPSYCHO);
+		
+		PlayerPrefs.SetInt("LevelTwoItem",LEVEL_TWO);
+		PlayerPrefs.SetInt("LevelThreeItem",LEVEL_THREE);
+		PlayerPrefs.SetInt("FullGame",FULL_GAME);
+		PlayerPrefs.SetString("UserName",USERNAME);
+		PlayerPrefs.SetString("PSTATUS",PURCHASESTATUS);
+		PlayerPrefs.Save();
 	}
 	/// <summary>
 	/// Builds 288 moves from 12 blocks, each one randomly chosen row repeated four times; a row-4

@@ -6,8 +6,8 @@ public class NewTutorialScript : MonoBehaviour {
 	void Start () {
 		int i=1;
 		instructions[0].SetActive(true);
-		// Only the first instruction shows at start; the loop hides indices 1 to 3.
-		for(i=1;i<4;i++)
+		// Only the first instruction shows at start; the loop hides every later one.
+		for(i=1;i<instructions.Length;i++)
 			instructions[i].SetActive(false);
 	}
 	

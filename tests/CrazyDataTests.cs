@@ -98,6 +98,38 @@ public class CrazyDataTests : Fresh
 	}
 
 	[Fact]
+	public void LoadDataBringsBackWhatSaveDataSaved()
+	{
+		CrazyData.LoadData();
+		Assert.Equal(0, CrazyData.LEVEL_TWO);
+		Assert.Equal(0, CrazyData.LEVEL_THREE);
+		Assert.Equal(0f, CrazyData.HIGHSCORE);
+		Assert.Equal(string.Empty, CrazyData.USERNAME);
+		CrazyData.USERID = "player7";
+		CrazyData.HIGHSCORE = 1.5f;
+		CrazyData.ATTEMPTS = 2;
+		CrazyData.AVERAGE = 3.5f;
+		CrazyData.HSNUTTS = 4.5f;
+		CrazyData.ANUTTS = 5;
+		CrazyData.AVGNUTTS = 6.5f;
+		CrazyData.HSPSYCHO = 7.5f;
+		CrazyData.APSYCHO = 8;
+		CrazyData.AVGPSYCHO = 9.5f;
+		CrazyData.LEVEL_TWO = 10;
+		CrazyData.LEVEL_THREE = 11;
+		CrazyData.FULL_GAME = 12;
+		CrazyData.USERNAME = "name";
+		CrazyData.PURCHASESTATUS = "status";
+		CrazyData.SaveData();
+		Restart();
+		CrazyData.LoadData();
+		Assert.Equal("player7 1.5 2 3.5 4.5 5 6.5 7.5 8 9.5 10 11 12 name status", string.Join(" ", CrazyData.USERID,
+			CrazyData.HIGHSCORE, CrazyData.ATTEMPTS, CrazyData.AVERAGE, CrazyData.HSNUTTS, CrazyData.ANUTTS, CrazyData.AVGNUTTS,
+			CrazyData.HSPSYCHO, CrazyData.APSYCHO, CrazyData.AVGPSYCHO, CrazyData.LEVEL_TWO, CrazyData.LEVEL_THREE,
+			CrazyData.FULL_GAME, CrazyData.USERNAME, CrazyData.PURCHASESTATUS));
+	}
+
+	[Fact]
 	public void StringTokenizerParsesEachPiece()
 	{
 		Assert.Equal(new int[] { 3, 1, 4 }, CrazyData.stringTokenizer("3,1,4"));
