@@ -15,11 +15,14 @@ public static class Host
 	}
 
 	/// <summary>
-	/// Registers the scenes, creates the object with the ads and analytics, and loads HomeScreen
+	/// Registers the scenes, points CrazyData.URL at the game server (GAME_SERVER_URL, else the
+	/// stand-in started here), creates the object with the ads and analytics, and loads HomeScreen
 	/// with its first frame.
 	/// </summary>
 	public static void Start()
 	{
+		CrazyData.URL = Environment.GetEnvironmentVariable("GAME_SERVER_URL") ?? new GameServer().Start();
+		Console.WriteLine("Game server " + CrazyData.URL);
 		Engine.scenes["HomeScreen"] = HomeScreen;
 		Engine.scenes["LevelSelector"] = LevelSelector;
 		Engine.scenes["TutorialScreen"] = TutorialScreen;

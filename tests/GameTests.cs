@@ -1,3 +1,5 @@
+using System.Net.Http;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -183,5 +185,23 @@ public class GameTests : Fresh
 		Assert.False(string.IsNullOrEmpty(FlurryUpdate1.deviceID));
 		Assert.Contains("Flurry LogUserID " + FlurryUpdate1.deviceID, output.ToString());
 		Assert.Contains("Flurry LogEvent CrazydataUptater, level 1 Tries=1.00, level 2 Tries=0.00, level 3 Tries=0.00, Become Cheater=2.00", output.ToString());
+	}
+
+	[Fact]
+	public void RankChallengeGetsTheRanksThatFollowFromThePosts()
+	{
+		Host.Start();
+		HttpClient client = new HttpClient();
+		client.GetStringAsync(CrazyData.URL + "type=4&userID=ann&high=50&avg=20&try=9").Wait();
+		client.GetStringAsync(CrazyData.URL + "type=4&userID=bob&high=80&avg=25&try=3").Wait();
+		client.GetStringAsync(CrazyData.URL + "type=4&userID=cid&high=30&avg=30&try=5").Wait();
+		CrazyData.CHALLENGENO = 4;
+		CrazyData.USERID = "ann";
+		Play("click playButton", "click startButton");
+		for (int i = 0; i < 200 && CrazyData.HRANK == 0; i++) {
+			Thread.Sleep(10);
+			Play("frames 1");
+		}
+		Assert.Equal("2 3 1", CrazyData.HRANK + " " + CrazyData.ARANK + " " + CrazyData.MRANK);
 	}
 }
