@@ -148,14 +148,15 @@ public class HexWithTriangles : MonoBehaviour {
 			
 			Touch PressedPos=Input.GetTouch (0);
 			
-			// touchDone lets one held touch start only one turn until it ends.
-			if(PressedPos.position.x>Screen.width/2 && touchDone){
+			// touchDone lets one held touch start only one turn until it ends; as with the keys, no
+			// touch starts a turn while one runs.
+			if(PressedPos.position.x>Screen.width/2 && touchDone && !smoothLeftRotate && !smoothRightRotate){
 				smoothRightRotate=true;
 				touchDone=false;
 				leftCounter=0;
 				rightCounter++;
 			}
-			if(PressedPos.position.x<=Screen.width/2 && touchDone){
+			if(PressedPos.position.x<=Screen.width/2 && touchDone && !smoothLeftRotate && !smoothRightRotate){
 				smoothLeftRotate=true;
 				leftCounter++;
 				rightCounter=0;

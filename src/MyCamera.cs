@@ -53,8 +53,11 @@ public class MyCamera : MonoBehaviour {
 	void TiltIt(){
 		if(CrazyData.TILT){
 			if(animateIteration==0){
-				// The offset for a tilt is computed once, at the start of each 60-frame tilt.
-				tiltMagnitude=TiltVector()-LastVector;
+				// The offset for a tilt is computed once, at the start of each 60-frame tilt, from the
+				// corner that the last tilt reached.
+				Vector2 newVector=TiltVector();
+				tiltMagnitude=newVector-LastVector;
+				LastVector=newVector;
 			}
 			Vector3 tiltIt=transform.position;
 			// Spreads the offset over 60 frames, then clamps each axis to plus or minus TILTLIMIT.

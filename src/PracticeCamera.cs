@@ -57,7 +57,9 @@ public class PracticeCamera : MonoBehaviour {
 			{
 				// A new target is picked only at the start of each tilt, and the delta from
 				// LastVector is spread over 60 frames at 1/60 each.
-				tiltMagnitude = TiltVector() - LastVector;
+				Vector2 newVector = TiltVector();
+				tiltMagnitude = newVector - LastVector;
+				LastVector = newVector;
 			}
 			Vector3 currentPos = gameObject.transform.position;
 			currentPos.x += tiltMagnitude.x/60;

@@ -125,14 +125,18 @@ public class ScoreCard : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Expects a reply of three integers separated by '|'; fewer fields or non-numeric text throws.
+	/// Expects a reply of three integers separated by '|'; a failed download, fewer fields or
+	/// non-numeric text leave the ranks as they were.
 	/// </summary>
 	void AssignmyRanks(){
 		if(myRanks.isDone && !recievedRanks){
 			string[] Container = myRanks.text.Split(new char[]{'|'});
-			CrazyData.HRANK = Convert.ToInt32(Container[0]);
-			CrazyData.ARANK = Convert.ToInt32(Container[1]);
-			CrazyData.MRANK = Convert.ToInt32(Container[2]);
+			int high, average, most;
+			if(Container.Length >= 3 && int.TryParse(Container[0], out high) && int.TryParse(Container[1], out average) && int.TryParse(Container[2], out most)){
+				CrazyData.HRANK = high;
+				CrazyData.ARANK = average;
+				CrazyData.MRANK = most;
+			}
 			recievedRanks = true;
 		}
 	}

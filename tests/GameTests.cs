@@ -135,7 +135,9 @@ public class GameTests : Fresh
 		Color before = GameObject.Find("Light").GetComponent<Light>().color;
 		Sweep("touch 1000", "key left");
 		Sweep("key right", "touch 100");
+		Play("touch 100", "touch 1000", "frames 10");
 		Assert.False(CrazyData.PAUSE || CrazyData.CHEATER);
+		Assert.Equal(5, CrazyData.STATE);
 		Assert.NotEqual("TotelHex: 0", Text("totalHex"));
 		Assert.NotEqual(before, GameObject.Find("Light").GetComponent<Light>().color);
 	}
@@ -203,5 +205,20 @@ public class GameTests : Fresh
 			Play("frames 1");
 		}
 		Assert.Equal("2 3 1", CrazyData.HRANK + " " + CrazyData.ARANK + " " + CrazyData.MRANK);
+	}
+
+	[Fact]
+	public void RankChallengeWithTheServerDownLeavesTheRanksAndThrowsNothing()
+	{
+		Host.Start();
+		CrazyData.URL = "http://127.0.0.1:1/Server.php?";
+		CrazyData.CHALLENGENO = 4;
+		Play("click playButton", "click startButton");
+		for (int i = 0; i < 200 && !output.ToString().Contains("Exception"); i++) {
+			Thread.Sleep(10);
+			Play("frames 1");
+		}
+		Assert.DoesNotContain("Exception", output.ToString());
+		Assert.Equal(0, CrazyData.HRANK);
 	}
 }
