@@ -1,7 +1,4 @@
 using System;
-using System.Linq;
-using System.Text;
-using System.Xml.XPath;
 using UnityEngine;
 
 public class CrazyData
