@@ -117,9 +117,8 @@ public class HexWithTriangles : MonoBehaviour {
 	
 	void Rotate(){
 		
-		zRotate=0f;
 		// ROTATIONSPEED is treated as degrees per frame; 1.8 gives about 0.0314 radians.
-		zRotate=(Mathf.PI*CrazyData.ROTATIONSPEED)/180f;
+		zRotate=CrazyData.ROTATIONSPEED*Mathf.Deg2Rad;
 		myTransform.RotateAround(myTransform.forward,rotDir*zRotate);
 		
 		// Dequeue and enqueue each ring once, so the order is the same after the loop.
