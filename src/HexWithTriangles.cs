@@ -145,23 +145,23 @@ public class HexWithTriangles : MonoBehaviour {
 	void RotateOnTouch(){
 		if(CrazyData.SCORE>0.2f && Input.touchCount==1){
 			
-			Touch PressedPos=Input.GetTouch (0);
+			Touch touch=Input.GetTouch (0);
 			
 			// touchDone lets one held touch start only one turn until it ends; as with the keys, no
 			// touch starts a turn while one runs.
-			if(PressedPos.position.x>Screen.width/2 && touchDone && !smoothLeftRotate && !smoothRightRotate){
+			if(touch.position.x>Screen.width/2 && touchDone && !smoothLeftRotate && !smoothRightRotate){
 				smoothRightRotate=true;
 				touchDone=false;
 				leftCounter=0;
 				rightCounter++;
 			}
-			if(PressedPos.position.x<=Screen.width/2 && touchDone && !smoothLeftRotate && !smoothRightRotate){
+			if(touch.position.x<=Screen.width/2 && touchDone && !smoothLeftRotate && !smoothRightRotate){
 				smoothLeftRotate=true;
 				leftCounter++;
 				rightCounter=0;
 				touchDone=false;
 			}
-			if(PressedPos.phase==TouchPhase.Ended)
+			if(touch.phase==TouchPhase.Ended)
 				touchDone=true;
 			
 		}
@@ -233,7 +233,7 @@ public class HexWithTriangles : MonoBehaviour {
 	
 	void isCollisionOK(){
 		temp=myTransformQueue.Peek();
-		int statIndex=myStatQueue.Peek();
+		int headState=myStatQueue.Peek();
 		// As the head ring passes 20% and then 40% of the outer scale, the second and third rings
 		// start growing.
 		if(temp.localScale.magnitude>=myTransform.localScale.magnitude*0.2f && CrazyData.MOVABLEHEX==1){
@@ -247,7 +247,7 @@ public class HexWithTriangles : MonoBehaviour {
 		if(temp.localScale.magnitude>=myTransform.localScale.magnitude*0.9f)
 			CrazyData.PAUSE=true;
 		else
-			if(CrazyData.STATE==statIndex){
+			if(CrazyData.STATE==headState){
 				Quaternion orientation=temp.localRotation; 
 				temp=myTransformQueue.Dequeue();
 				CrazyData.DELETEABLEHEX++;

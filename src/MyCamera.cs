@@ -59,18 +59,18 @@ public class MyCamera : MonoBehaviour {
 				tiltMagnitude=newVector-LastVector;
 				LastVector=newVector;
 			}
-			Vector3 tiltIt=transform.position;
+			Vector3 currentPos=transform.position;
 			// Spreads the offset over 60 frames, then clamps each axis to plus or minus TILTLIMIT.
-			tiltIt.x+=(tiltMagnitude.x/60f);
-			tiltIt.y+=(tiltMagnitude.y/60f);
+			currentPos.x+=(tiltMagnitude.x/60f);
+			currentPos.y+=(tiltMagnitude.y/60f);
 			
-			if( tiltIt.x<-CrazyData.TILTLIMIT || tiltIt.x >CrazyData.TILTLIMIT){
-				tiltIt.x=(tiltIt.x/Mathf.Abs(tiltIt.x))*CrazyData.TILTLIMIT;
+			if( currentPos.x<-CrazyData.TILTLIMIT || currentPos.x >CrazyData.TILTLIMIT){
+				currentPos.x=(currentPos.x/Mathf.Abs(currentPos.x))*CrazyData.TILTLIMIT;
 			}
-			if( tiltIt.y<-CrazyData.TILTLIMIT || tiltIt.y >CrazyData.TILTLIMIT){
-				tiltIt.y=(tiltIt.y/Mathf.Abs(tiltIt.y))*CrazyData.TILTLIMIT;
+			if( currentPos.y<-CrazyData.TILTLIMIT || currentPos.y >CrazyData.TILTLIMIT){
+				currentPos.y=(currentPos.y/Mathf.Abs(currentPos.y))*CrazyData.TILTLIMIT;
 			}
-			transform.position=tiltIt;
+			transform.position=currentPos;
 			animateIteration++;
 			if(animateIteration >= 60){
 				CrazyData.TILT=false;

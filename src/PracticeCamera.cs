@@ -81,17 +81,17 @@ public class PracticeCamera : MonoBehaviour {
 	
 	private Vector2 TiltVector()
 	{
-		int a = 0;
+		int dir = 0;
 		// Draws from 0 to 5 and never repeats the previous choice; 4 and 5 both give a zero tilt.
 		do
 		{
-			a = Random.Range(0,6);
-		}while (a==CrazyData.LASTTILT);
-		CrazyData.LASTTILT = a;
-		if (a==0) return new Vector2((CrazyData.TILTLIMIT),CrazyData.TILTLIMIT);
-		if (a==1) return new Vector2((-CrazyData.TILTLIMIT),CrazyData.TILTLIMIT);
-		if (a==2) return new Vector2((-CrazyData.TILTLIMIT),-(CrazyData.TILTLIMIT));
-		if (a==3) return new Vector2((CrazyData.TILTLIMIT),-(CrazyData.TILTLIMIT));
+			dir = Random.Range(0,6);
+		}while (dir==CrazyData.LASTTILT);
+		CrazyData.LASTTILT = dir;
+		if (dir==0) return new Vector2((CrazyData.TILTLIMIT),CrazyData.TILTLIMIT);
+		if (dir==1) return new Vector2((-CrazyData.TILTLIMIT),CrazyData.TILTLIMIT);
+		if (dir==2) return new Vector2((-CrazyData.TILTLIMIT),-(CrazyData.TILTLIMIT));
+		if (dir==3) return new Vector2((CrazyData.TILTLIMIT),-(CrazyData.TILTLIMIT));
 		return new Vector2 (0,0);
 	}
 	

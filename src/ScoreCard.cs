@@ -129,9 +129,9 @@ public class ScoreCard : MonoBehaviour {
 	/// </summary>
 	void AssignmyRanks(){
 		if(myRanks.isDone && !recievedRanks){
-			string[] Container = myRanks.text.Split(new char[]{'|'});
+			string[] ranks = myRanks.text.Split(new char[]{'|'});
 			int high, average, most;
-			if(Container.Length >= 3 && int.TryParse(Container[0], out high) && int.TryParse(Container[1], out average) && int.TryParse(Container[2], out most)){
+			if(ranks.Length >= 3 && int.TryParse(ranks[0], out high) && int.TryParse(ranks[1], out average) && int.TryParse(ranks[2], out most)){
 				CrazyData.HRANK = high;
 				CrazyData.ARANK = average;
 				CrazyData.MRANK = most;
