@@ -4,10 +4,9 @@ public class NewTutorialScript : MonoBehaviour {
 	public GameObject[] instructions;
 	int lastInstruction;
 	void Start () {
-		int i=1;
 		instructions[0].SetActive(true);
 		// Only the first instruction shows at start; the loop hides every later one.
-		for(i=1;i<instructions.Length;i++)
+		for(int i=1;i<instructions.Length;i++)
 			instructions[i].SetActive(false);
 	}
 	
